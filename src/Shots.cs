@@ -3,7 +3,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -46,7 +45,7 @@ namespace Earthling_Defenders
                 {
                     whoseShooting = WhoseShooting.player;
                     shotType = typeofShot;
-                    shotImage = mainGame.Content.Load<Texture2D>("WhiteScreenofDeath");
+                    shotImage = mainGame.Content.Load<Texture2D>("WhiteScreenOfDeath");
                 }
             }
             else if (whoIsShooting == "standard")

@@ -1,0 +1,14 @@
+using System;
+
+namespace Earthling_Defenders
+{
+    public static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            using (Game1 game = new Game1())
+                game.Run();
+        }
+    }
+}
