@@ -838,7 +838,7 @@ namespace Earthling_Defenders
             // time.
             if (enemiesBeat >= 6 && enemiesBeat < 12 && speed < 2)
                 speed++;
-            else if (enemiesBeat == 12 && speed < 3)
+            else if (enemiesBeat >= 12 && enemiesBeat < 18 && speed < 3)
                 speed++;
             else if (enemiesBeat >= 18 && enemiesBeat < 20 && speed < 4)
                 speed++;

@@ -304,9 +304,9 @@ namespace Earthling_Defenders
                                     mainGame.enemyManager[0].health[i]--;
                                 }
 
-                                // This is checked for every slot, not only live ones, so any ship
-                                // already at zero health goes through GetRidofShip again.
-                                if (mainGame.enemyManager[0].health[i] <= 0)
+                                // Only a live ship that the blast took to zero is destroyed, so a
+                                // ship that was already dead is not killed and counted again.
+                                if (mainGame.enemyManager[0].stillAlive[i] && mainGame.enemyManager[0].health[i] <= 0)
                                 {
                                     int explosionX = 0;
                                     int explosionY = 0;
