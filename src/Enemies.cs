@@ -840,7 +840,7 @@ namespace Earthling_Defenders
                 speed++;
             else if (enemiesBeat >= 12 && enemiesBeat < 18 && speed < 3)
                 speed++;
-            else if (enemiesBeat >= 18 && enemiesBeat < 20 && speed < 4)
+            else if (enemiesBeat >= 18 && enemiesBeat <= 20 && speed < 4)
                 speed++;
             else if (enemiesBeat == 20 && speed == 4)
                 speed += 2;
@@ -1205,7 +1205,7 @@ namespace Earthling_Defenders
                 particleManagers[count].Update();
                 int timeLeft = 0;
                 //Sets the time it takes for them to go away
-                if (particleManagers[count].typeofEffect != TypeofEffect.hit && particleManagers[count].typeofEffect != TypeofEffect.deathExplosionFinal && particleManagers[count].typeofEffect != TypeofEffect.explosionAttack)
+                if (particleManagers[count].typeofEffect != TypeofEffect.hit && particleManagers[count].typeofEffect != TypeofEffect.deathExplosionFinal && particleManagers[count].typeofEffect != TypeofEffect.explosionAttack && particleManagers[count].typeofEffect != TypeofEffect.enemyExplosionAttack)
                 {
                     timeLeft = 5;
                 }

@@ -42,7 +42,7 @@ namespace Earthling_Defenders
                 textures.Add(mainGame.Content.Load<Texture2D>("Alien Explosion Particle 2"));
             }
             else
-            if(typeofEffect == TypeofEffect.shieldHit || typeofEffect == TypeofEffect.enemyShieldHit)
+            if(typeofEffect == TypeofEffect.shieldHit || typeofEffect == TypeofEffect.enemyShieldHit || typeofEffect == TypeofEffect.electricity)
             {
                 textures.Add(mainGame.Content.Load<Texture2D>("ShieldHit Particle 1"));
                 textures.Add(mainGame.Content.Load<Texture2D>("ShieldHit Particle 2"));

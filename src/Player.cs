@@ -416,9 +416,10 @@ namespace Earthling_Defenders
 
                     if (shotsList[i].donePurpose)
                     {
-                        // After RemoveAt(i), i still increases, so the shot that moved into slot i
-                        // skips its Update this frame. It is picked up next frame.
+                        // i-- after RemoveAt keeps the loop on the shot that moved into slot i, so
+                        // it still gets its Update this frame.
                         shotsList.RemoveAt(i);
+                        i--;
                     }
                     else
                     {

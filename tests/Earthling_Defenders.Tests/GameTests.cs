@@ -391,6 +391,13 @@ namespace Earthling_Defenders.Tests
             Assert.Contains(effect, Fleet.particleManagers);
             Frames(60);
             Assert.DoesNotContain(effect, Fleet.particleManagers);
+
+            // Electricity, the default effect, has textures to emit and never flags itself for deletion
+            ParticleEngine electricity = new ParticleEngine(new Vector2(400, 300), game, TypeofEffect.electricity);
+            for (int i = 0; i < 30; i++)
+                electricity.Update();
+            electricity.Draw(batch);
+            Assert.False(electricity.readyforDeletion);
         }
 
         // Distance the fleet moved in one frame
