@@ -98,57 +98,57 @@ namespace Earthling_Defenders
                 }
                 else if (shotType == ShotType.penetrating)
                 {
-                    // Probe rectangles for three rows of seven sensors each: f1 checks indices 0
-                    // to 6, f checks 7 to 13, and e checks 14 to 20. Each probe sits at a fixed
-                    // offset from the formation's y position.
-                    Rectangle f1 = new Rectangle(locationofBolt[0], 40 + 15 + 16 + mainGame.enemyManager[0].yLocation, 3, 2);
-                    Rectangle f = new Rectangle(locationofBolt[0], 30 + 103 + 30 + mainGame.enemyManager[0].yLocation, 3, 2);
-                    Rectangle e = new Rectangle(locationofBolt[0], 253 + mainGame.enemyManager[0].yLocation, 3, 2);
-                    bool hitFig1 = false;
-                    bool hitFigf = false;
-                    bool hitFige = false;
+                    // Probe rectangles for three rows of seven sensors each: the top row probe
+                    // checks indices 0 to 6, the middle one 7 to 13, and the bottom one 14 to 20.
+                    // Each probe sits at a fixed offset from the formation's y position.
+                    Rectangle topRowProbe = new Rectangle(locationofBolt[0], 40 + 15 + 16 + mainGame.enemyManager[0].yLocation, 3, 2);
+                    Rectangle middleRowProbe = new Rectangle(locationofBolt[0], 30 + 103 + 30 + mainGame.enemyManager[0].yLocation, 3, 2);
+                    Rectangle bottomRowProbe = new Rectangle(locationofBolt[0], 253 + mainGame.enemyManager[0].yLocation, 3, 2);
+                    bool hitTopRow = false;
+                    bool hitMiddleRow = false;
+                    bool hitBottomRow = false;
                     // The beam follows the player's current x position. The probes above were
                     // built from the previous x, so they lag by one frame.
                     locationofBolt[0] = mainGame.player[0].location[0] + 146;
 
                     for (int i = 0; i <= 6; i++)
                     {
-                        if (e.Intersects(mainGame.enemyManager[0].sensorRectangles[i + 14]))
+                        if (bottomRowProbe.Intersects(mainGame.enemyManager[0].sensorRectangles[i + 14]))
                         {
-                            hitFige = true;
+                            hitBottomRow = true;
                             break;
                         }
                     }
                     for (int i = 0; i <= 6; i++)
                     {
-                        if (f.Intersects(mainGame.enemyManager[0].sensorRectangles[i + 7]))
+                        if (middleRowProbe.Intersects(mainGame.enemyManager[0].sensorRectangles[i + 7]))
                         {
-                            hitFigf = true;
+                            hitMiddleRow = true;
                             break;
                         }
                     }
                     for (int i = 0; i <= 6; i++)
                     {
-                        if (f1.Intersects(mainGame.enemyManager[0].sensorRectangles[i]))
+                        if (topRowProbe.Intersects(mainGame.enemyManager[0].sensorRectangles[i]))
                         {
-                            hitFig1 = true;
+                            hitTopRow = true;
                             break;
                         }
                     }
                     // The lowest row that is hit wins, so the beam stops at the nearest enemy. The
                     // top plus the height always sums to 562: 257+305, 167+395, and 75+487. With
                     // no hit, the beam runs from 0 to 552.
-                    if (hitFige)
+                    if (hitBottomRow)
                     {
                         locationofBolt[1] = 257 + mainGame.enemyManager[0].yLocation;
                         heightofShot = 305 - mainGame.enemyManager[0].yLocation;
                     }
-                    else if (hitFigf)
+                    else if (hitMiddleRow)
                     {
                         locationofBolt[1] = 167 + mainGame.enemyManager[0].yLocation;
                         heightofShot = 395 - mainGame.enemyManager[0].yLocation;
                     }
-                    else if (hitFig1)
+                    else if (hitTopRow)
                     {
                         locationofBolt[1] = 75 + mainGame.enemyManager[0].yLocation;
                         heightofShot = 487 - mainGame.enemyManager[0].yLocation;
@@ -330,20 +330,20 @@ namespace Earthling_Defenders
                     }
                     else if (whoseShooting == WhoseShooting.shield)
                     {
-                        // d and d1 are 10-pixel strips at the left and right edges of the shield
+                        // Two 10-pixel strips at the left and right edges of the shield
                         // wave. The wave is blocked only when both edges touch voidDetection.
-                        Rectangle d = new Rectangle(locationofBolt[0], locationofBolt[1] + 70, 10, shotImage.Height - 70);
-                        Rectangle d1 = new Rectangle(locationofBolt[0] + (shotImage.Width - 10), locationofBolt[1] + 70, 10, shotImage.Height - 70);
+                        Rectangle leftEdge = new Rectangle(locationofBolt[0], locationofBolt[1] + 70, 10, shotImage.Height - 70);
+                        Rectangle rightEdge = new Rectangle(locationofBolt[0] + (shotImage.Width - 10), locationofBolt[1] + 70, 10, shotImage.Height - 70);
                         if (detection.Intersects(mainGame.player[0].largePlayerDetection))
                         {
-                            if (!(d.Intersects(mainGame.player[0].voidDetection) && d1.Intersects(mainGame.player[0].voidDetection)))
+                            if (!(leftEdge.Intersects(mainGame.player[0].voidDetection) && rightEdge.Intersects(mainGame.player[0].voidDetection)))
                                 donePurpose = true;
                         }
                         // Unlike the other enemy shots, reaching the cutoff does not end a shield
                         // wave. Only reaching the player does.
                         if (detection.Intersects(mainGame.player[0].largePlayerDetection))
                         {
-                            if (!(d.Intersects(mainGame.player[0].voidDetection) && d1.Intersects(mainGame.player[0].voidDetection)))
+                            if (!(leftEdge.Intersects(mainGame.player[0].voidDetection) && rightEdge.Intersects(mainGame.player[0].voidDetection)))
                             {
                                 if (!mainGame.player[0].death)
                                 {
