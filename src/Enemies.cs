@@ -10,8 +10,8 @@ using Microsoft.Xna.Framework.Media;
 namespace Earthling_Defenders
 {
     /// <summary>
-    /// Owns one wave of up to 21 aliens kept in parallel lists that share an index. Index count
-    /// sits in row count / 7 and column count % 7. Columns are 100 px apart, and rows are drawn at
+    /// Owns one wave of up to 21 aliens kept in parallel lists that share an index. Index i sits
+    /// in row i / 7 and column i % 7. Columns are 100 px apart, and rows are drawn at
     /// yLocation + 10, + 100 and + 190.
     /// </summary>
     public class Enemies
@@ -744,7 +744,7 @@ namespace Earthling_Defenders
         }
 
         //Get rid of an enemy ship
-        public void GetRidofShip(int xcoordinate, int ycoordinate, bool yes)
+        public void GetRidofShip(int xcoordinate, int ycoordinate, bool isAttack)
         {
 
             //This is the way to find the ship that is colliding
@@ -800,7 +800,7 @@ namespace Earthling_Defenders
                     }
                     // A bomber self-destruct uses the attack explosion. Player kills use the
                     // standard one.
-                    if (yes == false)//It it's not an attack, just a regular explosion
+                    if (isAttack == false)//It it's not an attack, just a regular explosion
                         particleManagers.Add(new ParticleEngine(new Vector2(particleX, particleY), mainGame, TypeofEffect.standardExplosion));
                     else//Create the attack explosion
                         particleManagers.Add(new ParticleEngine(new Vector2(particleX, particleY), mainGame, TypeofEffect.enemyExplosionAttack));
@@ -1029,8 +1029,8 @@ namespace Earthling_Defenders
 
                             // The trigger area is wider and 150 px tall, reaching below the ship.
                             // A player inside it makes the bomber self-destruct.
-                            Rectangle cRectangle = new Rectangle(count * 100 - 25 + xLocation, yLocation + 10, 92, 150);
-                            if (cRectangle.Intersects(mainGame.player[0].largePlayerDetection))//Detects when player is in range
+                            Rectangle triggerArea = new Rectangle(count * 100 - 25 + xLocation, yLocation + 10, 92, 150);
+                            if (triggerArea.Intersects(mainGame.player[0].largePlayerDetection))//Detects when player is in range
                             {
                                 // The kill point is the bomber's centre, so the call removes this
                                 // bomber and gives the player energy for it.
@@ -1093,8 +1093,8 @@ namespace Earthling_Defenders
                         {
                             sensorRectangles[count] = new Rectangle(21 + (count - 7) * 100 + xLocation, yLocation + 100, 34, 68);
 
-                            Rectangle bRectangle = new Rectangle((count - 7) * 100 - 25 + xLocation, yLocation + 100, 92, 150);
-                            if (bRectangle.Intersects(mainGame.player[0].largePlayerDetection))
+                            Rectangle triggerArea = new Rectangle((count - 7) * 100 - 25 + xLocation, yLocation + 100, 92, 150);
+                            if (triggerArea.Intersects(mainGame.player[0].largePlayerDetection))
                             {
                                 GetRidofShip(36 + ((count - 7) * 100) + xLocation, yLocation + 115, true);
 
@@ -1150,8 +1150,8 @@ namespace Earthling_Defenders
                         {
                             sensorRectangles[count] = new Rectangle(21 + (count - 14) * 100 + xLocation, yLocation + 190, 34, 68);
 
-                            Rectangle cRectangle = new Rectangle(((count - 14) * 100) - 25 + xLocation, yLocation + 190, 92, 150);
-                            if (cRectangle.Intersects(mainGame.player[0].largePlayerDetection)) //This is where the player detects the bombing ship
+                            Rectangle triggerArea = new Rectangle(((count - 14) * 100) - 25 + xLocation, yLocation + 190, 92, 150);
+                            if (triggerArea.Intersects(mainGame.player[0].largePlayerDetection)) //This is where the player detects the bombing ship
                             {
                                 //Activates damage to the player
                                 GetRidofShip(36 + ((count - 14) * 100) + xLocation, yLocation + 205, true);
@@ -1246,7 +1246,7 @@ namespace Earthling_Defenders
             {
                 //The pulsing color behind the bombs
                 Random r = new Random();
-                bool colorChange = false;
+                bool shipBelowAlive = false;
                 if (valuesUp)
                 {
                     backgroundValues += 0.01f;
@@ -1269,14 +1269,14 @@ namespace Earthling_Defenders
                         timeLeftforAction[count]--;
                 }
 
-                // Works column by column from the bottom row up. colorChange lets only the lowest
+                // Works column by column from the bottom row up. shipBelowAlive lets only the lowest
                 // living ship in a column fire, but bombers in higher rows still run their open
                 // and close cycle.
                 for (int count = 0; count < 7; count++)
                 {
-                    colorChange = false;
+                    shipBelowAlive = false;
                     //Shots from drones
-                    if ((stillAlive[count + 14] && !colorChange) || (stillAlive[count + 14] && listofEnemies[count + 14] == EnemyTypes.bombing))
+                    if ((stillAlive[count + 14] && !shipBelowAlive) || (stillAlive[count + 14] && listofEnemies[count + 14] == EnemyTypes.bombing))
                     {
                         // Standard ships and drones fire with a 0.003 chance per frame. Shielders
                         // and bombers never fire here.
@@ -1361,12 +1361,12 @@ namespace Earthling_Defenders
                         }
                         // Marks the column as handled, so ships above this one in the column do
                         // not fire this frame.
-                        colorChange = true;
+                        shipBelowAlive = true;
                     }
 
                     //2 rows
                     //Shots from drones
-                    if ((stillAlive[count + 7] && !colorChange) || (stillAlive[count + 7] && listofEnemies[count + 7] == EnemyTypes.bombing))
+                    if ((stillAlive[count + 7] && !shipBelowAlive) || (stillAlive[count + 7] && listofEnemies[count + 7] == EnemyTypes.bombing))
                     {
                         if (listofEnemies[count + 7] != EnemyTypes.bombing && listofEnemies[count + 7] != EnemyTypes.shielding)
                         {
@@ -1443,13 +1443,13 @@ namespace Earthling_Defenders
                                 }
                             }
                         }
-                        colorChange = true;
+                        shipBelowAlive = true;
 
                     }
 
                     //1 row
                     //Shots from drones
-                    if ((stillAlive[count] && !colorChange) || (stillAlive[count] && listofEnemies[count] == EnemyTypes.bombing))
+                    if ((stillAlive[count] && !shipBelowAlive) || (stillAlive[count] && listofEnemies[count] == EnemyTypes.bombing))
                     {
                         if (listofEnemies[count] != EnemyTypes.bombing && listofEnemies[count] != EnemyTypes.shielding)
                         {
@@ -1527,7 +1527,7 @@ namespace Earthling_Defenders
                                 }
                             }
                         }
-                        colorChange = true;
+                        shipBelowAlive = true;
                     }
                 }
             }
@@ -1574,10 +1574,10 @@ namespace Earthling_Defenders
 
             //Check for the end of the level; if an enemy goes below the screen, the player dies
 
-            Rectangle tRectangle = new Rectangle(0, 580, 800, 120);
+            Rectangle bottomStrip = new Rectangle(0, 580, 800, 120);
             for (int count = 0; count < sensorRectangles.Count(); count++)
             {
-                if (sensorRectangles[count].Intersects(tRectangle) && stillAlive[count])
+                if (sensorRectangles[count].Intersects(bottomStrip) && stillAlive[count])
                 {
                     goDown = true;
                 }
