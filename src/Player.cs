@@ -400,7 +400,7 @@ namespace Earthling_Defenders
                 {
                     for (int j = 0; j < (mainGame.enemyManager[0].listofShots.Count()); j++)
                     {
-                        Rectangle detectionOfEnemyShot = new Rectangle((int)mainGame.enemyManager[0].listofShots[j].locationofBolt[0], (int)mainGame.enemyManager[0].listofShots[j].locationofBolt[1], mainGame.enemyManager[0].listofShots[j].shotImage.Width, mainGame.enemyManager[0].listofShots[j].shotImage.Height);
+                        Rectangle detectionOfEnemyShot = new Rectangle(mainGame.enemyManager[0].listofShots[j].locationofBolt[0], mainGame.enemyManager[0].listofShots[j].locationofBolt[1], mainGame.enemyManager[0].listofShots[j].shotImage.Width, mainGame.enemyManager[0].listofShots[j].shotImage.Height);
 
                         if (shotsList[i].detection.Intersects(detectionOfEnemyShot))
                         {

@@ -32,7 +32,7 @@ namespace Earthling_Defenders
                 {
                     // The cutoff strip lies above the top of the screen, so a player bolt ends
                     // once it has flown off-screen.
-                    cutoffPoint = new Rectangle(0, -28, 950, 4);
+                    cutoffPoint = new Rectangle(0, -28, Game1.screenWidth, 4);
                     // Player bolts start 146 pixels right of the firing x and at a fixed height
                     // above the bottom of the screen. The firing y is not used.
                     locationofBolt[0] = xFiredFrom + 146;
