@@ -1294,7 +1294,6 @@ namespace Earthling_Defenders
                                     whichType = "drone2";
                                 else
                                     whichType = "drone1";
-                                ShotType shotType = ShotType.regular;
                                 int xShot = 0;
                                 int yShot = 0;
 
@@ -1302,7 +1301,7 @@ namespace Earthling_Defenders
                                 if (listofEnemies[count + 14] != EnemyTypes.drone1 && listofEnemies[count + 14] != EnemyTypes.drone2)
                                 {
                                     // Sets shot for the standard enemies
-                                    xShot = 5 + (100 * count) + xShot + enemyImages[count + 14].Width / 2;
+                                    xShot = 5 + (100 * count) + enemyImages[count + 14].Width / 2;
                                     yShot = yLocation + 190;
                                 }
                                 else
@@ -1310,19 +1309,19 @@ namespace Earthling_Defenders
                                     if (listofEnemies[count + 14] != EnemyTypes.drone1)
                                     {
                                         //Creates the drone two shot
-                                        xShot = 12 + (100 * count) + xShot + enemyImages[count + 14].Width / 2;
+                                        xShot = 12 + (100 * count) + enemyImages[count + 14].Width / 2;
                                         yShot = yLocation + 201;
                                     }
                                     else
                                     {
                                         //Creates the drone one shot
-                                        xShot = 12 + (100 * count) + xShot + enemyImages[count + 14].Width / 2;
+                                        xShot = 12 + (100 * count) + enemyImages[count + 14].Width / 2;
                                         yShot = yLocation + 201;
                                     }
                                 }
 
                                 //Adds the shot to the enemies
-                                listofShots.Add(new Shots(whichType, shotType, xShot - 15, yShot - 15, mainGame));
+                                listofShots.Add(new Shots(whichType, ShotType.regular, xShot - 15, yShot - 15, mainGame));
                             }
                         }
                         else if (listofEnemies[count + 14] == EnemyTypes.bombing || listofEnemies[count + 14] == EnemyTypes.shielding)//Decides action for bomb
@@ -1347,15 +1346,11 @@ namespace Earthling_Defenders
                                 if (listofEnemies[count + 14] == EnemyTypes.shielding)
                                 {
                                     //Creates the shot made by the drone
-                                    string whichType = "shield";
-                                    ShotType shotType = ShotType.regular;
-                                    int xShot = 0;
-                                    int yShot = 0;
-                                    // This position leaves out xLocation, unlike the other shot
-                                    // positions.
-                                    xShot = 5 + (100 * count);
-                                    yShot = yLocation + 190;
-                                    listofShots.Add(new Shots(whichType, shotType, xShot - 15, yShot - 15, mainGame));
+                                    // Unlike the other shot positions, this one leaves out half the
+                                    // image width, so the wave starts at the slot's left edge.
+                                    int xShot = 5 + (100 * count);
+                                    int yShot = yLocation + 190;
+                                    listofShots.Add(new Shots("shield", ShotType.regular, xShot - 15, yShot - 15, mainGame));
                                 }
                             }
                         }
@@ -1384,7 +1379,6 @@ namespace Earthling_Defenders
                                 }
                                 else
                                     whichType = "drone1";
-                                ShotType shotType = ShotType.regular;
                                 int xShot = 0;
                                 int yShot = 0;
 
@@ -1392,7 +1386,7 @@ namespace Earthling_Defenders
                                 if (listofEnemies[count + 7] != EnemyTypes.drone1 && listofEnemies[count + 7] != EnemyTypes.drone2)
                                 {
                                     // Sets shot for the standard enemies
-                                    xShot = 5 + (100 * count) + xShot + enemyImages[count + 7].Width / 2;
+                                    xShot = 5 + (100 * count) + enemyImages[count + 7].Width / 2;
                                     yShot = yLocation + 100;
                                 }
                                 else
@@ -1400,19 +1394,19 @@ namespace Earthling_Defenders
                                     if (listofEnemies[count + 7] != EnemyTypes.drone1)
                                     {
                                         //Creates the drone two shot
-                                        xShot = 12 + (100 * count) + xShot + enemyImages[count + 7].Width / 2;
+                                        xShot = 12 + (100 * count) + enemyImages[count + 7].Width / 2;
                                         yShot = yLocation + 111;
                                     }
                                     else
                                     {
                                         //Creates the drone one shot
-                                        xShot = 12 + (100 * count) + xShot + enemyImages[count + 7].Width / 2;
+                                        xShot = 12 + (100 * count) + enemyImages[count + 7].Width / 2;
                                         yShot = yLocation + 111;
                                     }
                                 }
 
                                 //Adds the shot to the enemies
-                                listofShots.Add(new Shots(whichType, shotType, xShot - 15, yShot - 15, mainGame));
+                                listofShots.Add(new Shots(whichType, ShotType.regular, xShot - 15, yShot - 15, mainGame));
                             }
                         }
                         else if (listofEnemies[count + 7] == EnemyTypes.bombing || listofEnemies[count + 7] == EnemyTypes.shielding)//Decides action for bomb
@@ -1433,13 +1427,9 @@ namespace Earthling_Defenders
                                 if (listofEnemies[count + 7] == EnemyTypes.shielding)
                                 {
                                     //Creates the shot made by the drone
-                                    string whichType = "shield";
-                                    ShotType shotType = ShotType.regular;
-                                    int xShot = 0;
-                                    int yShot = 0;
-                                    xShot = 5 + (100 * count);
-                                    yShot = yLocation + 100;
-                                    listofShots.Add(new Shots(whichType, shotType, xShot - 12, yShot - 15, mainGame));
+                                    int xShot = 5 + (100 * count);
+                                    int yShot = yLocation + 100;
+                                    listofShots.Add(new Shots("shield", ShotType.regular, xShot - 12, yShot - 15, mainGame));
                                 }
                             }
                         }
@@ -1467,7 +1457,6 @@ namespace Earthling_Defenders
                                 }
                                 else
                                     whichType = "drone1";
-                                ShotType shotType = ShotType.regular;
                                 int xShot = 0;
                                 int yShot = 0;
 
@@ -1475,7 +1464,7 @@ namespace Earthling_Defenders
                                 if (listofEnemies[count] != EnemyTypes.drone1 && listofEnemies[count] != EnemyTypes.drone2)
                                 {
                                     // Sets shot for the standard enemies
-                                    xShot = 5 + (100 * count) + xShot + enemyImages[count].Width / 2;
+                                    xShot = 5 + (100 * count) + enemyImages[count].Width / 2;
                                     yShot = yLocation + 10;
                                 }
                                 else
@@ -1483,20 +1472,20 @@ namespace Earthling_Defenders
                                     if (listofEnemies[count] != EnemyTypes.drone1)
                                     {
                                         //Creates the drone two shot
-                                        xShot = 12 + (100 * count) + xShot + enemyImages[count].Width / 2;
+                                        xShot = 12 + (100 * count) + enemyImages[count].Width / 2;
                                         yShot = yLocation + 21;
 
                                     }
                                     else
                                     {
                                         //Creates the drone one shot
-                                        xShot = 12 + (100 * count) + xShot + enemyImages[count].Width / 2;
+                                        xShot = 12 + (100 * count) + enemyImages[count].Width / 2;
                                         yShot = yLocation + 21;
                                     }
                                 }
 
                                 //Adds the shot to the enemies
-                                listofShots.Add(new Shots(whichType, shotType, xShot - 12, yShot - 15, mainGame));
+                                listofShots.Add(new Shots(whichType, ShotType.regular, xShot - 12, yShot - 15, mainGame));
                             }
                         }
                         else if (listofEnemies[count] == EnemyTypes.bombing || listofEnemies[count] == EnemyTypes.shielding)//Decides action for bomb
@@ -1517,13 +1506,9 @@ namespace Earthling_Defenders
                                 if (listofEnemies[count] == EnemyTypes.shielding)
                                 {
                                     //Creates the shot made by the drone
-                                    string whichType = "shield";
-                                    ShotType shotType = ShotType.regular;
-                                    int xShot = 0;
-                                    int yShot = 0;
-                                    xShot = 5 + (100 * count);
-                                    yShot = yLocation + 10;
-                                    listofShots.Add(new Shots(whichType, shotType, xShot - 12, yShot - 15, mainGame));
+                                    int xShot = 5 + (100 * count);
+                                    int yShot = yLocation + 10;
+                                    listofShots.Add(new Shots("shield", ShotType.regular, xShot - 12, yShot - 15, mainGame));
                                 }
                             }
                         }
